@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class HelpPaper : MonoBehaviour {
+	void OnClick() {
+		gameObject.SetActive(false);
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class LevelTrigger : MonoBehaviour {
+    public int level;
+
+    private void OnTriggerEnter() {
+        smoothfollow.self.SetCurAttribute(level);
+    }
+}

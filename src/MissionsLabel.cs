@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class MissionsLabel : MonoBehaviour {
+	public UILabel missionLabel;
+	public string[] missionNames;
+	
+	void OnEnable() {
+		missionLabel.text = missionNames[Data.self.CurrentLevel];
+	}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class Trap03Controller : MonoBehaviour {
+
+    void Start () {
+	
+	}
+    
+    void Update () {
+	
+	}
+}
