@@ -60,6 +60,7 @@ public class LevelEndPanel : MonoBehaviour {
 	}
 	
 	public void OnShare() {
+		Application.CaptureScreenshot("share_success.jpg");
 		GameObject panel = (GameObject)GameObject.Instantiate(sharePanel);
 		panel.transform.parent = transform.parent;
 		panel.transform.localPosition = Vector3.zero;

@@ -88,6 +88,8 @@ public class ResurrectPanel : MonoBehaviour {
 
     public void OnShare()
     {
+        // The share waits for the picture that it reads.
+        Application.CaptureScreenshot("capture.png");
         // A new share panel copy is made on every click and placed under this panel's parent at
         // unit scale.
         GameObject sharePanelObj = (GameObject)Instantiate(sharePanel);

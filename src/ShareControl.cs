@@ -52,7 +52,7 @@ public class ShareControl : MonoBehaviour
     if (SinaWeibo.instance.IsBinded) {
       LoadingPanel.self.ShowLoading();
       ShareAndroid.platformType = UniShare.PlatformType.SinaWeibo;
-      sinaImgPath = Application.persistentDataPath + "/share_fail.jpg";
+      sinaImgPath = Application.persistentDataPath + "/mission_fail.png";
       StartCoroutine(ExecuteShareToSina(missionFailMessage, sinaImgPath));
     } else {
       LoadingPanel.self.ShowLoading();
@@ -137,7 +137,7 @@ public class ShareControl : MonoBehaviour
 
   public void ShareFailToWeixin() {
     ShareAndroid.platformType = UniShare.PlatformType.WeChat;
-    string imgPath = Application.persistentDataPath + "/share_fail.jpg";
+    string imgPath = Application.persistentDataPath + "/mission_fail.png";
     StartCoroutine(ExecuteShareToWeixin(missionFailMessage, imgPath));
   }
 
