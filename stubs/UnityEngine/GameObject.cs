@@ -25,10 +25,6 @@ namespace UnityEngine
             Engine.roots.Add(this);
         }
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public Transform transform
         {
             get { return ownTransform; }
