@@ -50,6 +50,9 @@ public static class Commands
             case "open":
                 Find(words[1]).SetActive(true);
                 break;
+            case "close":
+                Find(words[1]).SetActive(false);
+                break;
             case "show":
                 StringBuilder text = new StringBuilder();
                 Show(Find("UI").transform, "", text);
@@ -58,7 +61,7 @@ public static class Commands
                 Application.Quit();
                 return "quit";
             default:
-                return "commands: click PATH METHOD [ARG], trigger PATH, frames N, key NAME, touch, type PATH TEXT, slide PATH VALUE, open PATH, show, quit";
+                return "commands: click PATH METHOD [ARG], trigger PATH, frames N, key NAME, touch, type PATH TEXT, slide PATH VALUE, open PATH, close PATH, show, quit";
         }
         return Engine.quitRequested ? "quit" : Panels();
     }
@@ -93,7 +96,9 @@ public static class Commands
             return;
         UILabel label = t.GetComponent<UILabel>();
         UISprite sprite = t.GetComponent<UISprite>();
-        text.AppendLine(indent + t.name + (label != null ? " \"" + label.text + "\"" : sprite != null ? " [" + sprite.spriteName + "]" : ""));
+        UISlider slider = t.GetComponent<UISlider>();
+        text.AppendLine(indent + t.name + (label != null ? " \"" + label.text + "\"" : sprite != null ? " [" + sprite.spriteName + "]"
+            : slider != null ? " " + slider.value.ToString(CultureInfo.InvariantCulture) : ""));
         for (int i = 0; i < t.childCount; i++)
             Show(t.GetChild(i), indent + "  ", text);
     }

@@ -38,6 +38,7 @@ public static class Scene
             Child<TreasureCheckTrigger>(levelRoads[i].transform, "check");
             Child<LevelTrigger>(levelRoads[i].transform, "levelTrigger").level = i;
             Child<AroundController>(levelRoads[i].transform, "around");
+            Child<FallTrigger>(levelRoads[i].transform, "fall");
         }
         GameObject[] endlessRoads = new GameObject[2];
         for (int i = 0; i < endlessRoads.Length; i++)

@@ -36,7 +36,7 @@ public class ShareTests : GameTest
     public void AShareFromTheMissionFailPanelWaitsForItsPicture()
     {
         StartLevel();
-        Run("trigger GameManager/roads/road0/check", "frames 31", "open UI/challengeFailPanel");
+        Run("trigger GameManager/roads/road0/check", "frames 31", "close UI/resurrectPanel", "open UI/challengeFailPanel");
         Assert.False(Active("UI/challengeFailPanel/shareButton"));
         Run("click UI/challengeFailPanel OnShare", "click " + Share + " ShareFailToWeixin");
         Assert.Equal(0, Data.self.WeixinShareCount);
