@@ -114,8 +114,8 @@ namespace UnityEngine
         {
             bool received = false;
             foreach (Component c in components.ToArray())
-                    if (c is MonoBehaviour)
-                        received |= Engine.Call((MonoBehaviour)c, methodName, value);
+                if (c is MonoBehaviour)
+                    received |= Engine.Call((MonoBehaviour)c, methodName, value);
             if (!received && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver on " + name + "!");
         }
