@@ -12,6 +12,8 @@ public class LevelEndPanel : MonoBehaviour {
 	
 	void OnEnable() {
 		treasureLabel.text = LevelController.self.treasureCount + "/10";
+		restartButton.SetActive(true);
+		nextButton.SetActive(true);
 		if (!Data.self.Tutorial) {
 			restartButton.SetActive(false);
 			nextButton.SetActive(false);
