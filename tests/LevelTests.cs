@@ -83,7 +83,9 @@ public class LevelTests : GameTest
         Run("click UI/levelEndPanel OnShare");
         Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "share_success.jpg")));
 
-        Run("click UI/levelEndPanel ReturnToMain", "click UI ClickChallenge", "click UI ClickPlay", "click UI/challengePanel/grid/0 OnClick", "click UI StartChallenge");
+        Run("click UI/levelEndPanel ReturnToMain");
+        Data.self.CurrentLevel = 0;
+        StartLevel();
         Run("frames 10", "trigger " + Road + "treasure0", "frames 650");
         Assert.True(Active("UI/levelEndPanel/nextButton"));
     }
