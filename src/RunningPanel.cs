@@ -54,12 +54,12 @@ public class RunningPanel : MonoBehaviour
     {
         // The player's world position is mapped through screen space into the UI camera so the
         // coin starts over the player.
-        Vector3 fromPos = Camera.main.WorldToScreenPoint(Player.self.transform.position);
-        Vector3 toPos = UICamera.currentCamera.ScreenToWorldPoint(fromPos);
-        Vector3 temp = coinToTransform.position;
+        Vector3 screenPos = Camera.main.WorldToScreenPoint(Player.self.transform.position);
+        Vector3 fromPos = UICamera.currentCamera.ScreenToWorldPoint(screenPos);
+        Vector3 toPos = coinToTransform.position;
         // Keeps the UI depth of the coin counter so the flying coin is drawn on the HUD plane.
-        toPos.z = temp.z;
-        StartCoroutine(ExecuteEatenCoin(toPos, temp));
+        fromPos.z = toPos.z;
+        StartCoroutine(ExecuteEatenCoin(fromPos, toPos));
     }
     private IEnumerator ExecuteEatenCoin(Vector3 fromPos, Vector3 toPos)
     {
