@@ -75,8 +75,7 @@ public class ChallengeRunningPanel : MonoBehaviour
     IEnumerator ExecuteRevive(float len)
     {
         countDownLabel.gameObject.SetActive(true);
-        float dur = len;
-        float time = Time.realtimeSinceStartup + dur;
+        float time = Time.realtimeSinceStartup + len;
         while (time - Time.realtimeSinceStartup >= 0)
         {
             countDownLabel.text = string.Empty + (int)(time - Time.realtimeSinceStartup + 1);
